@@ -8,9 +8,6 @@ public class CheatGUI : MonoBehaviour
 {
   void Awake()
   {
-// The panel removes itself as soon as it wakes, so its buttons are unreachable while this line
-// stays.
-Destroy(gameObject);
   }
 
 	//</d> Кнопка Reset
