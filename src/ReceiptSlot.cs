@@ -91,6 +91,6 @@ public class ReceiptSlot : MonoBehaviour
     public void ButtonReward()
     {
         // Only reports the tap; the reward itself goes through BuyReceipt with isReward true.
-        FlurryEvents.Instance.StringEvent("Tap Reward Free Skin");
+        FlurryEvents.Instance.StringEvent("Tap Reward Free Receipt");
     }
 }
