@@ -31,22 +31,20 @@ public class ReceiptPanel : MonoBehaviour
         barText.text = curTimer.ToString("0.") + " seconds";
         bar.fillAmount = curTimer / ingridient.OrderTime();
 
-        Ingridient myIngr = ItemsDB.Instance.GetIngridient(_name);
-
         for (int i = 0; i < ingridients.Length; i++)
         {
             // Slots past the recipe length are hidden, so a short recipe leaves trailing slots
             // empty.
-            if (i < myIngr.receipt.Count)
+            if (i < ingridient.receipt.Count)
             {
-                Ingridient receiptIngr = ItemsDB.Instance.GetIngridient(myIngr.receipt[i]);
+                Ingridient receiptIngr = ItemsDB.Instance.GetIngridient(ingridient.receipt[i]);
                 ingridients[i].gameObject.SetActive(true);
                 // For an intermediate ingredient the slot shows its first own input, but keeps the
                 // instrument of the listed ingredient.
                 if (receiptIngr.receipt.Any())
-                    ingridients[i].Initialize(receiptIngr.receipt[0], ItemsDB.Instance.GetIngridientInstrumentName(myIngr.receipt[i]));
+                    ingridients[i].Initialize(receiptIngr.receipt[0], ItemsDB.Instance.GetIngridientInstrumentName(ingridient.receipt[i]));
                 else
-                    ingridients[i].Initialize(myIngr.receipt[i], ItemsDB.Instance.GetIngridientInstrumentName(myIngr.receipt[i]));
+                    ingridients[i].Initialize(ingridient.receipt[i], ItemsDB.Instance.GetIngridientInstrumentName(ingridient.receipt[i]));
             }
             else
             {
