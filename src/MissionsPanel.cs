@@ -43,7 +43,7 @@ public class MissionsPanel : MonoBehaviour
 
         for (int i = 0; i < missionsCount; i++)
         {
-            GameObject missionSlotGO = Instantiate(missionSlotPrefab, missionsRoot.transform, false) as GameObject;
+            GameObject missionSlotGO = Instantiate(missionSlotPrefab, missionsRoot.transform, false);
 
             slots[i] = missionSlotGO.GetComponent<MissionSlot>();
         }
