@@ -26,10 +26,10 @@ public class MissionsPanel : MonoBehaviour
         }
         else
         {
-            UI_Game myGameManager = FindObjectOfType<UI_Game>();
-            if (myGameManager != null)
+            UI_Game myUIGame = FindObjectOfType<UI_Game>();
+            if (myUIGame != null)
             {
-                uiStates = myGameManager.gameObject.GetComponent<UI_States>();
+                uiStates = myUIGame.gameObject.GetComponent<UI_States>();
             }
             else
             {

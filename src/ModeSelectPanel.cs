@@ -17,11 +17,11 @@ public class ModeSelectPanel : MonoBehaviour
         }
         else
         {
-            UI_Game myGameManager = FindObjectOfType<UI_Game>();
-            if (myGameManager != null)
+            UI_Game myUIGame = FindObjectOfType<UI_Game>();
+            if (myUIGame != null)
             {
-                uiStates = myGameManager.gameObject.GetComponent<UI_States>();
-                missionsPanel = myGameManager.GetComponentInChildren<MissionsPanel>(true);
+                uiStates = myUIGame.gameObject.GetComponent<UI_States>();
+                missionsPanel = myUIGame.GetComponentInChildren<MissionsPanel>(true);
             }
             else
             {
