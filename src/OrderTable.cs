@@ -9,10 +9,6 @@ public class OrderTable : MonoBehaviour, IUsable
     [SerializeField] private OrderManager orderManager;
     [SerializeField] private GameObject highlightObject;
 
-    public OrderTable()
-    {
-    }
-
     private void Awake()
     {
         SetHighlight(false); // Сбрасываем выделение
