@@ -31,9 +31,7 @@ public class OrderTable : MonoBehaviour, IUsable
 
         // The check uses the dish name exactly as stored, without the lowercasing that storage
         // bins apply.
-        bool order = orderManager.CheckInOrders(ingridient._name);
-
-        if (order == true)
+        if (orderManager.CheckInOrders(ingridient._name))
         {
             Debug.Log("Заказ правильный");
         }
