@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -30,7 +29,7 @@ public class UpgradeSlot : MonoBehaviour
 		costText.text = newCost.ToString();
 		// A cost of zero or less hides both the cost and the money symbol.
 		costText.gameObject.SetActive(newCost > 0);
-		moneySymbol.gameObject.SetActive(newCost > 0);
+		moneySymbol.SetActive(newCost > 0);
 		SetSegmentsActive(lvl);
 	}
 
